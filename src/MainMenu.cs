@@ -55,7 +55,7 @@ public class MainMenu : MonoBehaviour {
 
 		// Music always starts playing; the saved setting only mutes it by volume, so toggling
 		// needs no restart.
-		musicPlayer = gameObject.AddComponent<AudioSource>() as AudioSource;
+		musicPlayer = gameObject.AddComponent<AudioSource>();
 		musicPlayer.clip = music;
 		musicPlayer.loop = true;
 		musicPlayer.Play ();

@@ -10,7 +10,7 @@ public class MusicPlayer : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		musicPlayer = gameObject.AddComponent<AudioSource>() as AudioSource;
+		musicPlayer = gameObject.AddComponent<AudioSource>();
 		musicPlayer.clip = music[Random.Range(0, music.Length)];
 		musicPlayer.loop = false;
 		if (PlayerPrefs.GetInt ("music", 1) == 1) {
