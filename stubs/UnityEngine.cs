@@ -124,7 +124,7 @@ public static class Debug {
 	public static void Log (object message) { Console.WriteLine (message); }
 }
 
-public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+public enum TouchPhase { Began, Ended }
 
 public struct Touch {
 	public Vector2 position;
