@@ -73,9 +73,8 @@ public class Host {
 	// One frame; its one touch ends on the named button's centre.
 	public void Tap (string name) {
 		GUITexture button = (GUITexture)typeof (MainMenu).GetField (name).GetValue (menu);
-		Vector2 corner = button.transform.position;
-		Input.touches = new Touch[] { new Touch { phase = TouchPhase.Ended,
-			position = new Vector2 (corner.x * Screen.width + button.pixelInset.width / 2, corner.y * Screen.height + button.pixelInset.height / 2) } };
+		Rect rect = button.GetScreenRect ();
+		Input.touches = new Touch[] { new Touch { phase = TouchPhase.Ended, position = new Vector2 (rect.x + rect.width / 2, rect.y + rect.height / 2) } };
 		Frame ();
 	}
 

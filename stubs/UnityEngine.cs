@@ -49,11 +49,11 @@ public class GUITexture : Component {
 	public Rect pixelInset;
 	public Texture texture;
 
-	public bool HitTest (Vector2 point) {
-		float x = transform.position.x * Screen.width + pixelInset.x;
-		float y = transform.position.y * Screen.height + pixelInset.y;
-		return point.x >= x && point.x < x + pixelInset.width && point.y >= y && point.y < y + pixelInset.height;
+	public Rect GetScreenRect () {
+		return new Rect (transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
 	}
+
+	public bool HitTest (Vector2 point) { return GetScreenRect ().Contains (point); }
 }
 
 public class Texture {
@@ -62,6 +62,7 @@ public class Texture {
 public struct Rect {
 	public float x, y, width, height;
 	public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+	public bool Contains (Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
 }
 
 public struct Vector2 {
